@@ -12,6 +12,9 @@ public class CarSoundController : MonoBehaviour
     public AudioClip goldNoise;
     private AudioSource goldSource;
 
+    public AudioClip crashAudio;
+    private AudioSource crashSource;
+
     private BRIDAVEX.VehicleController vehicleController;
     private BRIDAVEX.VehicleMobileInput vehicleMobileInput;
     private float volume = 1;//音量
@@ -36,6 +39,9 @@ public class CarSoundController : MonoBehaviour
 
         //金币声
         goldSource = CreateAudioSource(goldNoise, false, false, Vector3.zero);
+
+        //碰撞声
+        crashSource = CreateAudioSource(crashAudio, false, false, Vector3.zero);
     }
 
     void Update()
@@ -124,6 +130,8 @@ public class CarSoundController : MonoBehaviour
             volumeFactor = Mathf.Clamp01(collInfo.relativeVelocity.magnitude * 0.08f);
             volumeFactor *= Mathf.Clamp01(0.3f + Mathf.Abs(Vector3.Dot(collInfo.relativeVelocity.normalized, collInfo.contacts[0].normal)));
             volumeFactor = volumeFactor * 0.5f + 0.5f;
+            crashSource.volume = volumeFactor;
+            crashSource.PlayOneShot(crashAudio);
         }
     }
 
@@ -137,6 +145,10 @@ public class CarSoundController : MonoBehaviour
     //状态切换
     public void setCanPlay(bool b)
     {
+        if (b)
+            OpenSound();
+        else
+            CloseSound();
     }
 
     //开启声音

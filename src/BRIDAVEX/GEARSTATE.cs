@@ -1,0 +1,11 @@
+namespace BRIDAVEX
+{
+    /// <summary>
+    /// The gear VehicleMobileInput drives in.
+    /// </summary>
+    public enum GEARSTATE
+    {
+        FORWARD,
+        REVERSE
+    }
+}

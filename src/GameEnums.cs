@@ -1,0 +1,13 @@
+public enum Language
+{
+    CH
+}
+
+public enum GameMode
+{
+    Demo
+}
+
+public enum EnumGUI
+{
+}
