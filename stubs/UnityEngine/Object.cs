@@ -81,7 +81,7 @@ namespace UnityEngine
         // they were added, as the engine does for OnEnable, Start, Update and OnCollisionEnter.
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (Component component in components.ToArray())
+            foreach (Component component in components)
             {
                 MethodInfo method = component is MonoBehaviour ? component.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
