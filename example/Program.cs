@@ -44,7 +44,6 @@ public static class Program
         CarSoundController sound = car.GetComponent<CarSoundController>();
         car.SendMessage("OnEnable");
         car.SendMessage("Start");
-        float steer = 0, throttle = 0, brake = 0;
         string line;
         while ((line = input.ReadLine()) != null)
         {
@@ -53,9 +52,10 @@ public static class Program
             {
                 switch (words.Length > 0 ? words[0] : "")
                 {
-                    case "steer": steer = Number(words[1]); break;
-                    case "throttle": throttle = Number(words[1]); break;
-                    case "brake": brake = Number(words[1]); break;
+                    // The on-screen controls set their positions once; the input keeps them from frame to frame.
+                    case "steer": mobileInput.steerInput = Number(words[1]); break;
+                    case "throttle": mobileInput.throlleInput = Number(words[1]); break;
+                    case "brake": mobileInput.brakeInput = Number(words[1]); break;
                     case "gear": mobileInput.GearState = Enum.Parse<GEARSTATE>(words[1]); break;
                     case "wheels":
                         foreach (WheelData wheel in vehicle.wheelData)
@@ -63,13 +63,7 @@ public static class Program
                         break;
                     case "frame":
                         for (int i = words.Length > 1 ? int.Parse(words[1]) : 1; i > 0; i--)
-                        {
-                            // The on-screen controls are held, so their positions are written every frame.
-                            mobileInput.steerInput = steer;
-                            mobileInput.throlleInput = throttle;
-                            mobileInput.brakeInput = brake;
                             car.SendMessage("Update");
-                        }
                         Console.WriteLine(FormattableString.Invariant(
                             $"steer={vehicle.steerInput:0.##} throttle={vehicle.throttleInput:0.##} brake={vehicle.brakeInput:0.##} maxForward={vehicle.maxSpeedForward:0.##} maxReverse={vehicle.maxSpeedReverse:0.##} light={OnOff(mobileInput.brakeLight.gameObject.activeSelf)} brakeVolume={sound.brakeVolume:0.##} vehicleAudio={OnOff(car.GetComponent<VehicleAudio>().soundOpen)}"));
                         break;

@@ -31,7 +31,10 @@ public class CarTests
     [Fact]
     public void ForwardSquaresThrottleEasesTopSpeedAndClampsSteer()
     {
-        Assert.Contains("steer=1 throttle=0.25 brake=0 maxForward=42.5 maxReverse=20 ", Run("throttle 0.5\nsteer 3\nframe"));
+        string output = Run("throttle 0.5\nsteer 3\nframe\nframe");
+        Assert.Contains("steer=1 throttle=0.25 brake=0 maxForward=42.5 maxReverse=20 ", output);
+        // A throttle set once keeps its power on the next frame.
+        Assert.Contains("steer=1 throttle=0.25 brake=0 maxForward=36.5 maxReverse=20 ", output);
     }
 
     [Fact]
@@ -39,6 +42,7 @@ public class CarTests
     {
         string output = Run("gear REVERSE\nthrottle 0.5\nframe\nframe");
         Assert.Contains("throttle=-0.25 brake=0 maxForward=50 maxReverse=17 ", output);
+        Assert.Contains("throttle=-0.25 brake=0 maxForward=50 maxReverse=14.6 ", output);
         Assert.Equal(1, Count(output, "audio gear once volume 0.5"));
     }
 

@@ -73,26 +73,27 @@ namespace BRIDAVEX
                 brakeLight.gameObject.SetActive(false);
             }
 
+            float throttle;
             if (GearState == GEARSTATE.FORWARD) {
                 // Squaring gives finer control at low throttle, e.g. 0.5 becomes 0.25. The result
-                // stays within 0 to 1 and is written back to the field.
-                throlleInput = Mathf.Abs(throlleInput * throlleInput);
+                // stays within 0 to 1; the field keeps the control's position.
+                throttle = Mathf.Abs(throlleInput * throlleInput);
                 // Speed cap scales with throttle but never drops below 1% of the original maximum,
                 // e.g. max 100 with 0.25 throttle gives 25, and 0 throttle gives 1.
-                float forwardSpeed = Mathf.Clamp(maxForwarSpeed * throlleInput, maxForwarSpeed * 0.01f,maxForwarSpeed);
+                float forwardSpeed = Mathf.Clamp(maxForwarSpeed * throttle, maxForwarSpeed * 0.01f,maxForwarSpeed);
                 // Each frame moves the cap 20% of the remaining gap, e.g. from 100 towards 25
                 // gives 85.
                 target.maxSpeedForward = Mathf.Lerp(target.maxSpeedForward, forwardSpeed, 0.2f);
             } else {
                 // Reverse gear hands the vehicle a negative throttle.
-                throlleInput = -Mathf.Abs(throlleInput * throlleInput);
-                float reverseSpeed = Mathf.Clamp(maxReverseSpeed * Mathf.Abs(throlleInput), maxReverseSpeed * 0.01f, maxReverseSpeed);
+                throttle = -Mathf.Abs(throlleInput * throlleInput);
+                float reverseSpeed = Mathf.Clamp(maxReverseSpeed * Mathf.Abs(throttle), maxReverseSpeed * 0.01f, maxReverseSpeed);
                 target.maxSpeedReverse = Mathf.Lerp(target.maxSpeedReverse, reverseSpeed, 0.2f);
             }
 
             // Assign input variables.
             target.steerInput = steerInput;
-            target.throttleInput = throlleInput;
+            target.throttleInput = throttle;
             // Assign brake input.
             target.brakeInput = brakeInput;
             // Assign handbrake input.
