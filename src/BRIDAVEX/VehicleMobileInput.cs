@@ -17,7 +17,7 @@ namespace BRIDAVEX
         public float brakeInput;                          
         public bool continuousForwardAndReverse = true;     
         public Transform brakeLight;
-        private float maxForwarSpeed;
+        private float maxForwardSpeed;
         private float maxReverseSpeed;
         public bool IsChanged = false;
         private GEARSTATE gearState = GEARSTATE.FORWARD;
@@ -46,7 +46,7 @@ namespace BRIDAVEX
         private void Start() {
             // Keeps the starting maximum speeds as the ceiling, because Update lowers the
             // vehicle's own values.
-            maxForwarSpeed = target.maxSpeedForward;
+            maxForwardSpeed = target.maxSpeedForward;
             maxReverseSpeed = target.maxSpeedReverse;
             // Update uses this every frame, so the child must exist.
             brakeLight =transform.FindChild("Cardisplay/car_out/backlights");
@@ -80,7 +80,7 @@ namespace BRIDAVEX
                 throttle = Mathf.Abs(throlleInput * throlleInput);
                 // Speed cap scales with throttle but never drops below 1% of the original maximum,
                 // e.g. max 100 with 0.25 throttle gives 25, and 0 throttle gives 1.
-                float forwardSpeed = Mathf.Clamp(maxForwarSpeed * throttle, maxForwarSpeed * 0.01f,maxForwarSpeed);
+                float forwardSpeed = Mathf.Clamp(maxForwardSpeed * throttle, maxForwardSpeed * 0.01f,maxForwardSpeed);
                 // Each frame moves the cap 20% of the remaining gap, e.g. from 100 towards 25
                 // gives 85.
                 target.maxSpeedForward = Mathf.Lerp(target.maxSpeedForward, forwardSpeed, 0.2f);
