@@ -143,9 +143,9 @@ public class CarSoundController : MonoBehaviour
     }
 
     //状态切换
-    public void setCanPlay(bool b)
+    public void setCanPlay(bool canPlay)
     {
-        if (b)
+        if (canPlay)
             OpenSound();
         else
             CloseSound();
